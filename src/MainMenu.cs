@@ -32,10 +32,10 @@ public class MainMenu : MonoBehaviour {
     }
 
     void Start () {
-        CheckGragae();
-
         // Car 0 is always owned, so there is always a car to select.
         PlayerPrefs.SetInt("Car0", 1);
+
+        CheckGragae();
     }
 	
 	void Update () {

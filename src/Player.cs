@@ -105,7 +105,7 @@ public class Player : MonoBehaviour
                         FindObjectOfType<move>().stop = true;
 
 
-                        StartCoroutine(GameManager.WaitAndperform(3, () => {
+                        GameManager._gameManager.StartCoroutine(GameManager.WaitAndperform(3, () => {
                             FindObjectOfType<FollowPlayer>().ShowPoliceCar();
                         }));
 
@@ -121,7 +121,7 @@ public class Player : MonoBehaviour
                         FindObjectOfType<move>().stop = true;
 
 
-                        StartCoroutine(GameManager.WaitAndperform(1, () => {
+                        GameManager._gameManager.StartCoroutine(GameManager.WaitAndperform(1, () => {
                             FindObjectOfType<FollowPlayer>().ShowPoliceCar();
                         }));
 

@@ -1,0 +1,5 @@
+public enum ParkDirection {
+	Forward,
+	Left,
+	Right
+}
