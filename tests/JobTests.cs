@@ -4,9 +4,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class JobTests : IDisposable
 {
 	public JobTests () => PlayerPrefs.path = Path.GetTempFileName ();
+
+	public void Dispose () => File.Delete (PlayerPrefs.path);
 
 	static string Play (string commands)
 	{
