@@ -79,11 +79,13 @@ public static class Program
 		}
 		Vector3 p = shown.transform.position;
 		string line = string.Format (CultureInfo.InvariantCulture, "{0}: {1}, position ({2:0.##}, {3:0.##}, {4:0.##}), yaw {5:0.#}", name, shown.activeInHierarchy ? "active" : "inactive", p.x, p.y, p.z, shown.transform.localEulerAngles.y);
-		if (shown.GetComponent<Text> () != null) {
-			line += ", text " + shown.GetComponent<Text> ().text;
+		Text text = shown.GetComponent<Text> ();
+		Image image = shown.GetComponent<Image> ();
+		if (text != null) {
+			line += ", text " + text.text;
 		}
-		if (shown.GetComponent<Image> () != null) {
-			line += string.Format (CultureInfo.InvariantCulture, ", fill {0:0.##}", shown.GetComponent<Image> ().fillAmount);
+		if (image != null) {
+			line += string.Format (CultureInfo.InvariantCulture, ", fill {0:0.##}", image.fillAmount);
 		}
 		Console.WriteLine (line);
 	}

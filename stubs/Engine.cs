@@ -56,7 +56,7 @@ namespace UnityEngine
 			string scene = SceneManager.pending;
 			if (scene != null) {
 				SceneManager.pending = null;
-				foreach (GameObject gameObject in objects.ToList ()) {
+				foreach (GameObject gameObject in objects.Where (o => o.transform.parent == null).ToList ()) {
 					gameObject.Leave (true);
 				}
 				coroutines.Clear ();
