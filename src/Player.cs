@@ -63,6 +63,7 @@ public class Player : MonoBehaviour
                 t = 0;
                 transform.localEulerAngles = Vector3.zero;
                 transform.position = transform.parent.position;
+                AudioManager._instance.StopSound("skid");
 
                 return;
             }
@@ -228,7 +229,10 @@ public class Player : MonoBehaviour
 
             thisRigidbody.useGravity = true;
 
-            FindObjectOfType<FollowPlayer>().ShowPoliceCar();
+            if (!GameManager._gameManager.HitAnotherCar)
+            {
+                FindObjectOfType<FollowPlayer>().ShowPoliceCar();
+            }
 
             GameManager._gameManager.HitAnotherCar = true;
 
@@ -258,7 +262,10 @@ public class Player : MonoBehaviour
 
             thisRigidbody.useGravity = true;
 
-            FindObjectOfType<FollowPlayer>().ShowPoliceCar();
+            if (!GameManager._gameManager.HitAnotherCar)
+            {
+                FindObjectOfType<FollowPlayer>().ShowPoliceCar();
+            }
 
             GameManager._gameManager.HitAnotherCar = true;
         }

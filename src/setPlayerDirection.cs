@@ -4,10 +4,10 @@ public class SetPlayerDirection : MonoBehaviour {
     public ParkDirection p;
     void OnTriggerEnter(Collider incoming)
     {
-        // Sets the direction on the first Player found, not necessarily the one that entered.
+        // Sets the direction on the Player that entered.
         if (incoming.name.Contains("Player"))
         {
-            FindObjectOfType<Player>().parkD = p;
+            incoming.GetComponent<Player>().parkD = p;
         }
     }
 }

@@ -114,6 +114,20 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
+	public void AZoneSetsTheSideOfTheCarThatEntersItWhileAnotherCarRemains ()
+	{
+		Play ("click Play");
+		move drive = UnityEngine.Object.FindObjectOfType<move> ();
+		Player first = drive.playerTrans.GetComponent<Player> ();
+		drive.spawnNextCar ();
+		Player second = drive.playerTrans.GetComponent<Player> ();
+		for (int i = 0; i < 60; i++) {
+			Engine.Frame ();
+		}
+		Assert.Equal ((ParkDirection.Right, ParkDirection.Right), (first.parkD, second.parkD));
+	}
+
+	[Fact]
 	public void TheStreetNeverEnds ()
 	{
 		int spawned = Variables.prefabspawnned;
