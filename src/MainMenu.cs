@@ -35,7 +35,7 @@ public class MainMenu : MonoBehaviour {
         // Car 0 is always owned, so there is always a car to select.
         PlayerPrefs.SetInt("Car0", 1);
 
-        CheckGragae();
+        CheckGarage();
     }
 	
 	void Update () {
@@ -45,7 +45,7 @@ public class MainMenu : MonoBehaviour {
 
 	}
 
-    void CheckGragae()
+    void CheckGarage()
     {
         for (int i = 0; i < CarParents.childCount; i++)
         {
@@ -70,7 +70,7 @@ public class MainMenu : MonoBehaviour {
     public void UnlockCar()
     {
 
-        // The selected object must be one of the cars renamed in CheckGragae. Otherwise int.Parse
+        // The selected object must be one of the cars renamed in CheckGarage. Otherwise int.Parse
         // throws.
         string indexnumber = EventSystem.current.currentSelectedGameObject.name;
 
