@@ -44,18 +44,18 @@ public class GameManager : MonoBehaviour {
 	void Start(){
 	}
 	void Update () {
-		CoincCOllectedfill.fillAmount = (float)((float)coinsnowCollected / (float)Coinstocollect);
+		CoincCOllectedfill.fillAmount = (float)coinsnowCollected / Coinstocollect;
 		}
 	IEnumerator Spawn(Transform trans)
 	{
 		// No new blocks spawn once the game is won or lost.
 		if(gameoverbool==false && gamewinbool==false)
 		{
-			GameObject go = (GameObject)Instantiate (StreetPrefabs [0]);
+			GameObject go = Instantiate (StreetPrefabs [0]);
 			go.transform.position = trans.position;
 			// Blocks are named by a running spawn count.
 			Variables.prefabspawnned++;
-			go.transform.name = string.Empty + Variables.prefabspawnned.ToString ();
+			go.transform.name = Variables.prefabspawnned.ToString ();
 		}
 		yield return new WaitForSeconds (1);
 

@@ -52,7 +52,7 @@ public class MainMenu : MonoBehaviour {
             // Each car is renamed to its index, because UnlockCar reads the index back from the
             // clicked object's name. Child 1 is the lock overlay, shown only while the car is
             // unowned.
-            CarParents.GetChild(i).gameObject.name = string.Empty + i;
+            CarParents.GetChild(i).gameObject.name = i.ToString();
             if (PlayerPrefs.GetInt("Car"+i)>0)
             {
                 CarParents.GetChild(i).GetChild(1).gameObject.SetActive(false);
